@@ -30,7 +30,7 @@ public class HandAnimation : MonoBehaviour {
 		
 	// Update is called once per frame
 	void Update () {
-
+		Anim();
 	}
 
 	void Anim()

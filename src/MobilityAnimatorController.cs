@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A plain class holding sprites and body objects, not a component.
 /// </summary>
-public class MobilityAnimatorController  {
+public class MobilityAnimatorController : MobilityEventHandler {
 
 
 
