@@ -171,17 +171,17 @@ public class Mobility : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Freeze makes the body non-kinematic and Unfreeze makes it kinematic, and IsFreeze reports
+	/// Freeze makes the body kinematic and Unfreeze makes it non-kinematic, and IsFreeze reports
 	/// kinematic.
 	/// </summary>
 	public void Freeze()
 	{
-		GetComponent<Rigidbody2D>().isKinematic =false;
+		GetComponent<Rigidbody2D>().isKinematic =true;
 	}
 	
 	public void Unfreeze()
 	{
-		GetComponent<Rigidbody2D>().isKinematic =true;
+		GetComponent<Rigidbody2D>().isKinematic =false;
 	}
 	
 	public bool IsFreeze()

@@ -27,7 +27,7 @@ public class WeakGround : MonoBehaviour, IAfterPlayerDeath {
 		if (animationProgress > animationLen/2)
 		    this.GetComponent<BoxCollider2D>().enabled = false;
 
-        renderer.color = new Color(0.4f,0.4f,0.4f, (animationLen - animationProgress)/animationProgress);
+        renderer.color = new Color(0.4f,0.4f,0.4f, (animationLen - animationProgress)/animationLen);
 	}
 
 	void OnCollisionEnter2D(Collision2D coll)

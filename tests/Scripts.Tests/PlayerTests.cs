@@ -90,10 +90,14 @@ public class PlayerTests {
 	}
 
 	[Fact]
-	public void KinematicBodyIgnoresJumps () {
-		body.isKinematic = true;
-		Frames(1, "space");
+	public void FrozenBodyIgnoresJumpsAndKeysUntilUnfrozen () {
+		actor.Freeze();
+		Frames(1, "space", "d");
 		Assert.Equal(0, body.velocity.y);
+		Assert.Equal(0, body.velocity.x);
+		actor.Unfreeze();
+		Frames(1, "space");
+		Assert.Equal(25, body.velocity.y);
 	}
 
 	[Fact]
@@ -127,9 +131,11 @@ public class PlayerTests {
 		ground.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = camera });
 		Frames(20);
 		Assert.True(collider.enabled);
+		Assert.Equal(1, ground.GetComponent<SpriteRenderer>().color.a);
 		ground.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = player });
 		Frames(14);
 		Assert.True(collider.enabled);
+		Assert.Equal(0.53f, ground.GetComponent<SpriteRenderer>().color.a, 2);
 		Frames(2);
 		Assert.False(collider.enabled);
 	}
