@@ -5,16 +5,16 @@ using System.Reflection;
 /// Builds handlers by type name through reflection and forwards named events to a method of the
 /// same name on each.
 /// </summary>
-public class EventManager<Type>
+public class EventManager<THandler>
 {
-    List<Type> eventHandlers = new List<Type>();
+    List<THandler> eventHandlers = new List<THandler>();
 
     public EventManager(string[] eventHandlers)
     {
         foreach (string handle in eventHandlers)
         {
-            // Each name must be a full type name in the executing assembly that converts to Type.
-            this.eventHandlers.Add((Type)Assembly.GetExecutingAssembly().CreateInstance(handle));
+            // Each name must be a full type name in the executing assembly that converts to THandler.
+            this.eventHandlers.Add((THandler)Assembly.GetExecutingAssembly().CreateInstance(handle));
         }
     }
 
@@ -25,11 +25,11 @@ public class EventManager<Type>
 
     void InvokeMethod(string methodName, object sender)
     {
-        foreach (Type c in eventHandlers)
+        foreach (THandler c in eventHandlers)
         {
             // Every handler must have a public method with this name that takes one argument.
-            MethodInfo MethodName = c.GetType().GetMethod(methodName);
-            MethodName.Invoke(c, new object[] { sender });
+            MethodInfo method = c.GetType().GetMethod(methodName);
+            method.Invoke(c, new object[] { sender });
         }
     }
 }

@@ -76,11 +76,11 @@ public class HandAnimation : MonoBehaviour {
 
 		Vector3 p = transform.position;
 		
-		float range2 = 0.5f;
+		float range = 0.5f;
 		
 		
 		// Jitters by up to half a unit each way and fixes z at -2.
-		transform.position = new Vector3(p.x + UnityEngine.Random.Range(-range2,range2),p.y + UnityEngine.Random.Range(-range2,range2),-2);
+		transform.position = new Vector3(p.x + UnityEngine.Random.Range(-range,range),p.y + UnityEngine.Random.Range(-range,range),-2);
 
 
 

@@ -32,8 +32,8 @@ public class WeakGround : MonoBehaviour, IAfterPlayerDeath {
 
 	void OnCollisionEnter2D(Collision2D coll)
 	{
-		Actor emyAct =coll.gameObject.GetComponent<Actor>();
-		if (emyAct == null)
+		Actor actor =coll.gameObject.GetComponent<Actor>();
+		if (actor == null)
 		    return;
 
 		animStarted = true;
