@@ -17,7 +17,7 @@ public class ChapterButtonController : MonoBehaviour {
 		{
 			GetComponentInChildren<Text>().text = scoreRequired+"*";
 			GetComponentInChildren<Button>().enabled = false;
-			GetComponent<Image>().enabled = false;;
+			GetComponent<Image>().enabled = false;
 		}
 	}
 	

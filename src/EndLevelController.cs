@@ -31,8 +31,7 @@ public class EndLevelController : MonoBehaviour {
 			float opacity = 0;
 			if(score > i)
 					opacity = 1;
-			Color col = new Color(img.color.r,img.color.g,img.color.b,opacity);
-			img.color = col;
+			img.color = new Color(img.color.r,img.color.g,img.color.b,opacity);
 		}
 
 		deathsLabel.GetComponent<Text>().text = "Deaths: " + deaths;

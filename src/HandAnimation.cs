@@ -64,7 +64,7 @@ public class HandAnimation : MonoBehaviour {
 
 		if(!run)
 		{
-			Vector2 cameraPosition = (Vector2)Camera.main.transform.position;
+			Vector2 cameraPosition = Camera.main.transform.position;
 
 			// Once done, the hand moves toward 60 units left of and below the camera, and anim
 			// resets.

@@ -48,7 +48,7 @@ public class Mobility : MonoBehaviour {
 	// Update is called once per frame
 	public void Update ()
 	{
-		eventManager.Call("OnUpdate",(object)this);
+		eventManager.Call("OnUpdate",this);
 
 		// The timer always runs, but Respawn waits for the death flag and two seconds.
 		deadAnimartionStep += Time.deltaTime;
@@ -68,7 +68,7 @@ public class Mobility : MonoBehaviour {
 		// during this frame.
 		if(!moved)
 		{
-			eventManager.Call("OnStay",(object)this);
+			eventManager.Call("OnStay",this);
 			// With friction 5, a velocity of 12 goes to 7 and then to 0.
 			velocity -=Math.Sign(velocity) * friction;
 			if(Math.Abs(velocity) <= friction)
@@ -86,7 +86,7 @@ public class Mobility : MonoBehaviour {
 		
 		moved = true;
 		
-		eventManager.Call("OnMoveLeft",(object)this);
+		eventManager.Call("OnMoveLeft",this);
 		gameObject.transform.eulerAngles = new Vector3(0,0,0);
 		
 		// Adds 3 per call until speed reaches movmentSpeed, so it may exceed the cap by up to 3.
@@ -104,7 +104,7 @@ public class Mobility : MonoBehaviour {
 		
 		moved = true;
 		
-		eventManager.Call("OnMoveRight",(object)this);
+		eventManager.Call("OnMoveRight",this);
 		gameObject.transform.eulerAngles = new Vector3(0,0,0);
 		
 		if(velocity < movmentSpeed){
@@ -124,7 +124,7 @@ public class Mobility : MonoBehaviour {
 		
 		if(canJump || JumpCount >= 1)
 		{
-			eventManager.Call("OnJump",(object)this);
+			eventManager.Call("OnJump",this);
 			JumpCount --;
 			rigidBody.velocity = new Vector2(rigidBody.velocity.x, jumpPower);
 			canJump = false;
@@ -136,7 +136,7 @@ public class Mobility : MonoBehaviour {
 	{
 
 		deaths ++;
-		eventManager.Call("OnDeath",(object)this);
+		eventManager.Call("OnDeath",this);
 		// Launches the body upward at two thirds of jumpPower.
 		rigidBody.velocity = new Vector2(0, jumpPower *200/300) ;
 		GetComponent<CircleCollider2D>().enabled = false;
@@ -150,7 +150,7 @@ public class Mobility : MonoBehaviour {
 	
 	public void Respawn()
 	{
-		eventManager.Call("OnRespawn",(object)this);
+		eventManager.Call("OnRespawn",this);
 		
 		// Each respawn counts toward the ad shown on every tenth call.
 		Ads.Show();
